@@ -160,12 +160,7 @@ namespace UICommon.Inspector
     [AttributeUsage(AttributeTargets.Property)]
     public class InspectorLabelAttribute : Attribute
     {
-        public InspectorLabelAttribute(string label)
-        {
-            Label = label;
-        }
-
-        public string Label { get; }
+        public InspectorLabelAttribute(string label) { }
     }
 }
 
