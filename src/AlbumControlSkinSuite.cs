@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Autofac;
+using Common;
 using Common._3dpControl;
 using Common.LogControl;
 using OwnBuilt.UI;

@@ -107,12 +107,6 @@ namespace Common.LogControl
 
 namespace UICommon
 {
-    /// <summary>The same registration under the name UI files see, such as the skin suites.</summary>
-    public class RegisterAttribute : Common.RegisterAttribute
-    {
-        public RegisterAttribute(Type serviceType) : base(serviceType) { }
-    }
-
     public abstract class SkinSuiteBase
     {
         public virtual string DefaultIdentifier { get; set; }
