@@ -27,9 +27,7 @@ namespace AlbumControl
         {
             // Create builds a fresh layout and reuses Mount, so both paths wire the same child
             // controls.
-            var controller = new AlbumCreator();
-            var template = controller.Create();
-            return Mount(template);
+            return Mount(new AlbumCreator().Create());
         }
 
         /// <summary>

@@ -36,8 +36,7 @@ namespace AlbumControl
             }
             // Adds the HoverTips wrapper to the given object; the AlbumHorverTips component it
             // reads must already be there.
-            var control = controlTemplate.AddComponentAndInitialize<HoverTips>();
-            return control;
+            return controlTemplate.AddComponentAndInitialize<HoverTips>();
         }
     }
     /// <summary>
