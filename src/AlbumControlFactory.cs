@@ -41,12 +41,12 @@ namespace AlbumControl
                 throw new ArgumentNullException("controlTemplate");
             }
             // Every Find path below assumes the prepared album hierarchy; a missing child makes
-            // Find return null and the following .gameObject or .transform throws.
+            // Find return null and the following .gameObject or Find throws.
             var contentImage = controlTemplate.transform.Find("Middle/ContentImage").gameObject;
-            var leftObj = controlTemplate.transform.Find("Bottom/Left/").transform;
-            var midObj = controlTemplate.transform.Find("Bottom/Mid/").transform;
-            var rightOdj = controlTemplate.transform.Find("Bottom/Right").transform;
-            var slider = rightOdj.transform.Find("Scale/Slider").gameObject;
+            var leftObj = controlTemplate.transform.Find("Bottom/Left/");
+            var midObj = controlTemplate.transform.Find("Bottom/Mid/");
+            var rightOdj = controlTemplate.transform.Find("Bottom/Right");
+            var slider = rightOdj.Find("Scale/Slider").gameObject;
             var download = midObj.Find("Download").gameObject;
             var quote = midObj.Find("Quote").gameObject;
             //左下

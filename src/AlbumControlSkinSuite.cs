@@ -29,10 +29,10 @@ namespace AlbumControl
         protected override void OnApply(GameObject target)
         {
             var contentImage = target.transform.Find("Middle/ContentImage").gameObject;
-            var leftObj = target.transform.Find("Bottom/Left/").transform;
-            var midObj = target.transform.Find("Bottom/Mid/").transform;
-            var rightOdj = target.transform.Find("Bottom/Right").transform;
-            var slider = rightOdj.transform.Find("Scale/Slider").gameObject;
+            var leftObj = target.transform.Find("Bottom/Left/");
+            var midObj = target.transform.Find("Bottom/Mid/");
+            var rightOdj = target.transform.Find("Bottom/Right");
+            var slider = rightOdj.Find("Scale/Slider").gameObject;
             var download = midObj.Find("Download").gameObject;
             var quote = midObj.Find("Quote").gameObject;
             var favBg= leftObj.Find("Fav/Background").gameObject;
