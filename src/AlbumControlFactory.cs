@@ -45,28 +45,28 @@ namespace AlbumControl
             var contentImage = controlTemplate.transform.Find("Middle/ContentImage").gameObject;
             var leftObj = controlTemplate.transform.Find("Bottom/Left/");
             var midObj = controlTemplate.transform.Find("Bottom/Mid/");
-            var rightOdj = controlTemplate.transform.Find("Bottom/Right");
-            var slider = rightOdj.Find("Scale/Slider").gameObject;
+            var rightObj = controlTemplate.transform.Find("Bottom/Right");
+            var slider = rightObj.Find("Scale/Slider").gameObject;
             var download = midObj.Find("Download").gameObject;
             var quote = midObj.Find("Quote").gameObject;
             //左下
             var fav = leftObj.Find("Fav").gameObject;
             var appre = leftObj.Find("Appre").gameObject;
             //右下
-            var scale = rightOdj.Find("Scale").gameObject;
-            var full = rightOdj.Find("Full").gameObject;
-            var list = rightOdj.Find("List").gameObject;
+            var scale = rightObj.Find("Scale").gameObject;
+            var full = rightObj.Find("Full").gameObject;
+            var list = rightObj.Find("List").gameObject;
             
             var favBg = leftObj.Find("Fav/Background").gameObject;
-            var FavCk = leftObj.Find("Fav/Background/Checkmark").gameObject;
+            var favCk = leftObj.Find("Fav/Background/Checkmark").gameObject;
             var starBg = leftObj.Find("Appre/Background").gameObject;
             var starCk = leftObj.Find("Appre/Background/Checkmark").gameObject;
-            var scaleBg = rightOdj.Find("Scale/Background").gameObject;
-            var scaleCk = rightOdj.Find("Scale/Background/Checkmark").gameObject;
-            var fullBg = rightOdj.Find("Full/Background").gameObject;
-            var fullCk = rightOdj.Find("Full/Background/Checkmark").gameObject;
-            var listBg = rightOdj.Find("List/Background").gameObject;
-            var listCk = rightOdj.Find("List/Background/Checkmark").gameObject;
+            var scaleBg = rightObj.Find("Scale/Background").gameObject;
+            var scaleCk = rightObj.Find("Scale/Background/Checkmark").gameObject;
+            var fullBg = rightObj.Find("Full/Background").gameObject;
+            var fullCk = rightObj.Find("Full/Background/Checkmark").gameObject;
+            var listBg = rightObj.Find("List/Background").gameObject;
+            var listCk = rightObj.Find("List/Background/Checkmark").gameObject;
             // The AlbumControl component must be added before its fields are filled, since each
             // child control is assigned onto it.
             var control = controlTemplate.AddComponentAndInitialize<AlbumControl>();
@@ -86,7 +86,7 @@ namespace AlbumControl
             control.ListTips = (HoverTips)MountTips(list);
 
             control.FavBg= (UnityImage.UnityImage)MountImage(favBg);
-            control.FavCk = (UnityImage.UnityImage)MountImage(FavCk);
+            control.FavCk = (UnityImage.UnityImage)MountImage(favCk);
             control.StarBg = (UnityImage.UnityImage)MountImage(starBg);
             control.StarCk = (UnityImage.UnityImage)MountImage(starCk);
             control.ScaleBg = (UnityImage.UnityImage)MountImage(scaleBg);

@@ -31,28 +31,28 @@ namespace AlbumControl
             var contentImage = target.transform.Find("Middle/ContentImage").gameObject;
             var leftObj = target.transform.Find("Bottom/Left/");
             var midObj = target.transform.Find("Bottom/Mid/");
-            var rightOdj = target.transform.Find("Bottom/Right");
-            var slider = rightOdj.Find("Scale/Slider").gameObject;
+            var rightObj = target.transform.Find("Bottom/Right");
+            var slider = rightObj.Find("Scale/Slider").gameObject;
             var download = midObj.Find("Download").gameObject;
             var quote = midObj.Find("Quote").gameObject;
             var favBg= leftObj.Find("Fav/Background").gameObject;
-            var FavCk = leftObj.Find("Fav/Background/Checkmark").gameObject;
+            var favCk = leftObj.Find("Fav/Background/Checkmark").gameObject;
 
             var starBg= leftObj.Find("Appre/Background").gameObject;
             var starCk = leftObj.Find("Appre/Background/Checkmark").gameObject;
-            var scaleBg= rightOdj.Find("Scale/Background").gameObject;
-            var scaleCk = rightOdj.Find("Scale/Background/Checkmark").gameObject;
-            var fullBg= rightOdj.Find("Full/Background").gameObject;
-            var fullCk = rightOdj.Find("Full/Background/Checkmark").gameObject;
-            var listBg = rightOdj.Find("List/Background").gameObject;
-            var listCk = rightOdj.Find("List/Background/Checkmark").gameObject;
+            var scaleBg= rightObj.Find("Scale/Background").gameObject;
+            var scaleCk = rightObj.Find("Scale/Background/Checkmark").gameObject;
+            var fullBg= rightObj.Find("Full/Background").gameObject;
+            var fullCk = rightObj.Find("Full/Background/Checkmark").gameObject;
+            var listBg = rightObj.Find("List/Background").gameObject;
+            var listCk = rightObj.Find("List/Background/Checkmark").gameObject;
             ApplyDownBtn(download);
             ApplyQuote(quote);
             ApplySlider(slider);
             // Background gets the unchecked icon and Checkmark the checked one, so a toggle shows
             // by switching between the two images.
             ApplyImage(favBg, AlbumSkinDefine.Like_Normal);
-            ApplyImage(FavCk, AlbumSkinDefine.Like_Collection_Normal);
+            ApplyImage(favCk, AlbumSkinDefine.Like_Collection_Normal);
             ApplyImage(starBg, AlbumSkinDefine.Star_Normal);
             ApplyImage(starCk, AlbumSkinDefine.Star_Collection_Normal);
             ApplyImage(scaleBg, AlbumSkinDefine.Scale_Nomal);
