@@ -11,7 +11,6 @@ using UICommon;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using Album = OwnBuilt.UI.Album;
 using Control = AlbumControl.AlbumControl;
 
 // The engine stand-in's frame and the host's container are shared, so the tests run one at a time.
